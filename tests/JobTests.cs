@@ -172,12 +172,7 @@ public class JobTests : IDisposable
         Assert.False(Find("Exit").activeSelf);
 
         Get<HealthSystem>("Enemy2").SubtractHealth(100);
-        Time.timeScale = 0f;
-        Wait(3f);
-        Assert.False(Find("Exit").activeSelf);
-        Time.timeScale = 1f;
-        Wait(2.1f);
-        Assert.True(Find("Exit").activeSelf);
+        AppearsOnlyInScaledTime("Exit", 2f);
     }
 
     [Fact]
@@ -218,12 +213,7 @@ public class JobTests : IDisposable
     public void DelayedButtonAppearsAfterItsScaledWait()
     {
         Scene();
-        Time.timeScale = 0f;
-        Wait(6f);
-        Assert.False(Find("DelayedButton").activeSelf);
-        Time.timeScale = 1f;
-        Wait(5.1f);
-        Assert.True(Find("DelayedButton").activeSelf);
+        AppearsOnlyInScaledTime("DelayedButton", 5f);
 
         EngineHost.Reset();
         EngineHost.Load(() => new GameObject("Delayed").AddComponent<DelayedButtonActivator>());
@@ -342,6 +332,19 @@ public class JobTests : IDisposable
             Program.Wire(new GameObject("Achievement").AddComponent<AchievementTrigger>(), "achievementID", id);
         });
         EngineHost.Step();
+    }
+
+    /// <summary>
+    /// The object stays hidden while time is stopped, then shows once its delay has passed.
+    /// </summary>
+    private static void AppearsOnlyInScaledTime(string name, float delay)
+    {
+        Time.timeScale = 0f;
+        Wait(delay + 1f);
+        Assert.False(Find(name).activeSelf);
+        Time.timeScale = 1f;
+        Wait(delay + 0.1f);
+        Assert.True(Find(name).activeSelf);
     }
 
     private static void Wait(float seconds)
