@@ -1,8 +1,8 @@
 /*
  * Shows one object from animatedSprites at a time and records each distinct index shown. Once
  * quantidadeParaDesbloquear different indexes have been seen, a locked button becomes interactable
- * and its Animator starts. Start shows index 0, which already counts toward that goal, and keeps
- * the button and its Animator disabled until then.
+ * and its Animator starts. Start first locks the button and disables its Animator, then shows
+ * index 0, which already counts toward that goal.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -30,8 +30,6 @@ public class HUDAnimationController : MonoBehaviour
 
     void Start()
     {
-        ActivateAnimation(0);
-
         if (animacaoBloqueadaButton != null)
         {
             animacaoBloqueadaButton.interactable = false;
@@ -48,6 +46,8 @@ public class HUDAnimationController : MonoBehaviour
         {
             Debug.LogError("O botão de bloqueio não foi atribuído no Inspector!");
         }
+
+        ActivateAnimation(0);
     }
 
     public void ActivateAnimation(int index)

@@ -283,6 +283,12 @@ public class JobTests : IDisposable
 
         gallery.ActivateAnimation(9);
         Assert.Contains("Warning: Índice de animação inválido: 9", log.ToString());
+
+        EngineHost.Reset();
+        EngineHost.Load(Program.BuildScene);
+        Get<HUDAnimationController>("Gallery").quantidadeParaDesbloquear = 1;
+        EngineHost.Step();
+        Assert.True(Get<Button>("SpecialButton").interactable);
     }
 
     [Fact]
