@@ -42,7 +42,7 @@ public static class Program
         switch (words[0])
         {
             case "wait":
-                for (int frames = (int)Math.Round(double.Parse(words[1], CultureInfo.InvariantCulture) / 0.02); frames > 0; frames--) EngineHost.Step();
+                EngineHost.Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
                 break;
             case "key":
                 EngineHost.PressKey(words[1]);

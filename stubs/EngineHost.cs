@@ -80,6 +80,14 @@ namespace UnityEngine
         }
 
         /// <summary>
+        /// Runs frames of 0.02 s of real time for that long.
+        /// </summary>
+        public static void Wait(float seconds)
+        {
+            for (int frames = (int)Math.Round(seconds / 0.02f); frames > 0; frames--) Step();
+        }
+
+        /// <summary>
         /// Holds a keyboard key (escape, space, ...) down for the next frame.
         /// </summary>
         public static void PressKey(string key)

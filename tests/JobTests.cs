@@ -116,9 +116,9 @@ public class JobTests : IDisposable
         Get<Rigidbody2D>("Player").velocity = new Vector2(1f, 1f);
 
         Find("GameOver").SetActive(true);
-        Wait(2.9f);
+        EngineHost.Wait(2.9f);
         Assert.Null(Get<StateMachine>("Player").currentState);
-        Wait(0.2f);
+        EngineHost.Wait(0.2f);
         Assert.IsType<PlayerInActive>(Get<StateMachine>("Player").currentState);
         Assert.Equal(0f, Get<Rigidbody2D>("Player").velocity.magnitude);
         Assert.Null(Get<StateMachine>("Enemy1").currentState);
@@ -143,7 +143,7 @@ public class JobTests : IDisposable
         Assert.DoesNotContain(EngineHost.Objects, g => g.name == "Kick");
         Assert.Contains("Warning: AudioController: nenhum som chamado 'Kick'", log.ToString());
 
-        Wait(61f);
+        EngineHost.Wait(61f);
         Assert.DoesNotContain(EngineHost.Objects, g => g.name == "Punch");
         Assert.True(music);
     }
@@ -155,11 +155,11 @@ public class JobTests : IDisposable
         AudioSource music = Get<AudioSource>("Music");
         Get<HealthSystem>("Player").SubtractHealth(100);
         Get<HealthSystem>("Enemy1").SubtractHealth(100);
-        Wait(2.5f);
+        EngineHost.Wait(2.5f);
         Assert.Equal(0.8f, music.volume);
 
         Get<HealthSystem>("Enemy2").SubtractHealth(100);
-        Wait(2.5f);
+        EngineHost.Wait(2.5f);
         Assert.Equal(0f, music.volume);
     }
 
@@ -168,7 +168,7 @@ public class JobTests : IDisposable
     {
         Scene();
         Get<HealthSystem>("Enemy1").SubtractHealth(100);
-        Wait(2.5f);
+        EngineHost.Wait(2.5f);
         Assert.False(Find("Exit").activeSelf);
 
         Get<HealthSystem>("Enemy2").SubtractHealth(100);
@@ -311,16 +311,16 @@ public class JobTests : IDisposable
         Scene();
         TMP_Text text = Get<TMP_Text>("Typewriter");
         Time.timeScale = 0f;
-        Wait(0.3f);
+        EngineHost.Wait(0.3f);
         Assert.InRange(text.maxVisibleCharacters, 1, 17);
-        Wait(1f);
+        EngineHost.Wait(1f);
         Assert.Equal(int.MaxValue, text.maxVisibleCharacters);
 
         TypewriterEffect typewriter = Get<TypewriterEffect>("Typewriter");
         typewriter.ComecarADigitar("Nova frase");
         Assert.Equal(0, text.maxVisibleCharacters);
         typewriter.MostrarTudoInstantaneamente();
-        Wait(0.2f);
+        EngineHost.Wait(0.2f);
         Assert.Equal(int.MaxValue, text.maxVisibleCharacters);
     }
 
@@ -346,16 +346,11 @@ public class JobTests : IDisposable
     private static void AppearsOnlyInScaledTime(string name, float delay)
     {
         Time.timeScale = 0f;
-        Wait(delay + 1f);
+        EngineHost.Wait(delay + 1f);
         Assert.False(Find(name).activeSelf);
         Time.timeScale = 1f;
-        Wait(delay + 0.1f);
+        EngineHost.Wait(delay + 0.1f);
         Assert.True(Find(name).activeSelf);
-    }
-
-    private static void Wait(float seconds)
-    {
-        for (int frames = (int)Math.Round(seconds / 0.02f); frames > 0; frames--) EngineHost.Step();
     }
 
     private static GameObject Find(string name) => EngineHost.Objects.First(g => g.name == name);
