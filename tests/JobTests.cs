@@ -1,7 +1,7 @@
 /*
- * One short test a job of ../shared/jobs.md, on the example's scene as the start builds it, with
- * the rules and error paths that each job rests on beside it. The engine's state is static, so
- * the scene is cleared between tests and they never run in parallel.
+ * One short test for each job that the scripts do, on the example's scene as the start builds
+ * it, with the rules and error paths that each job rests on beside it. The engine's state is
+ * static, so the scene is cleared between tests and they never run in parallel.
  */
 using System;
 using System.IO;
