@@ -65,7 +65,7 @@ namespace UnityEngine
             }
 
             foreach (Rigidbody2D body in Live<Rigidbody2D>().Where(b => !b.isKinematic))
-                body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
+                body.transform.position += body.velocity * Time.deltaTime;
             foreach (MonoBehaviour script in Live<MonoBehaviour>().Where(s => s.started))
                 if (IsLive(script)) Send(script, "Update");
             foreach (Coroutine coroutine in coroutines.ToList())
